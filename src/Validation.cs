@@ -71,7 +71,7 @@ namespace MelveDex.Plugin.AdyenCom.Switch
             if (amountBreakdown == null)
             {
                 PluginLogger.Log(LoggingLevel.ERROR, "AmountBreakdown needs to have a value");
-                throw new EFTArgumentException(EFTErrorCode.Switch_PluginException, ParamName.SwitchMerchantInfo, "AmountBreakdown needs to have a value");
+                throw new EFTArgumentException(EFTErrorCode.Switch_PluginException, ParamName.Amount, "AmountBreakdown needs to have a value");
             }
             AmountService.ValidateIsMissing(ParamName.Amount, amountBreakdown.TotalAmount);
             AmountService.ValidateAmountExceedingUIntValue(ParamName.Amount, amountBreakdown.TotalAmount);

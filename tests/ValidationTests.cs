@@ -44,7 +44,7 @@ namespace Tests
         public void RefundNeedsOnlyAmount()
         {
             var request = new RefundRequest();
-            AssertRejects(ParamName.SwitchMerchantInfo, () => Validation.ValidateRequestDataAsync(request));
+            AssertRejects(ParamName.Amount, () => Validation.ValidateRequestDataAsync(request));
             request.AmountBreakdown = Eur(500);
             Validation.ValidateRequestDataAsync(request);
         }

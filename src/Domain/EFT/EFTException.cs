@@ -11,7 +11,6 @@ namespace MelveDex.Domain.EFT
     {
         public enum ParamName
         {
-            SwitchMerchantInfo,
             Amount,
             SurchargeAmount,
             TipAmount,
