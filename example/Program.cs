@@ -10,16 +10,16 @@ namespace Example
         private static void Main()
         {
             var purchase = new BaseRequest { AmountBreakdown = new AmountBreakdown { TotalAmount = 1250, CurrencyCode = CurrencyCode.EUR }, TransactionId = "T1" };
-            Validation.ValidateRequestDataAsync(purchase);
+            Validation.ValidateRequestData(purchase);
             var response = Validation.ValidateResponseData(new TransactionResponse(), purchase);
             Console.WriteLine($"Purchase {response.Ids.TransactionId}: {response.AmountBreakdown.TotalAmount} {response.AmountBreakdown.CurrencyCode}");
 
-            Validation.ValidateRequestDataAsync(new RefundRequest { AmountBreakdown = new AmountBreakdown { TotalAmount = 500, CurrencyCode = CurrencyCode.EUR } });
+            Validation.ValidateRequestData(new RefundRequest { AmountBreakdown = new AmountBreakdown { TotalAmount = 500, CurrencyCode = CurrencyCode.EUR } });
             Console.WriteLine("Refund of 500 EUR passed");
 
             try
             {
-                Validation.ValidateRequestDataAsync(new VoidRequest());
+                Validation.ValidateRequestData(new VoidRequest());
             }
             catch (EFTArgumentException e)
             {

@@ -39,7 +39,7 @@ namespace MelveDex.Plugin.AdyenCom.Switch
             return response;
         }
 
-        public static void ValidateRequestDataAsync(BaseRequest purchaseRequest)
+        public static void ValidateRequestData(BaseRequest purchaseRequest)
         {
             ValidateAmountBreakdown(purchaseRequest.AmountBreakdown);
             ValidateTransactionId(purchaseRequest.TransactionId);
@@ -49,7 +49,7 @@ namespace MelveDex.Plugin.AdyenCom.Switch
         /// A void only needs the original EFT transaction id. Its amount and transaction id are not
         /// checked.
         /// </summary>
-        public static void ValidateRequestDataAsync(VoidRequest voidRequest)
+        public static void ValidateRequestData(VoidRequest voidRequest)
         {
             ValidateEFTTransactionId(voidRequest.OriginalIds.EFTTransactionId);
         }
@@ -57,7 +57,7 @@ namespace MelveDex.Plugin.AdyenCom.Switch
         /// <summary>
         /// A refund needs only a valid amount breakdown. Its transaction id is not checked.
         /// </summary>
-        public static void ValidateRequestDataAsync(RefundRequest refundRequest)
+        public static void ValidateRequestData(RefundRequest refundRequest)
         {
             ValidateAmountBreakdown(refundRequest.AmountBreakdown);
         }

@@ -26,27 +26,27 @@ namespace Tests
         public void PurchaseNeedsAmountAndTransactionId()
         {
             var request = Purchase();
-            Validation.ValidateRequestDataAsync(request);
+            Validation.ValidateRequestData(request);
             request.TransactionId = "";
-            AssertRejects(ParamName.TransactionId, () => Validation.ValidateRequestDataAsync(request));
+            AssertRejects(ParamName.TransactionId, () => Validation.ValidateRequestData(request));
         }
 
         [Fact]
         public void VoidNeedsOnlyOriginalEFTTransactionId()
         {
             var request = new VoidRequest();
-            AssertRejects(ParamName.EFTTransactionId, () => Validation.ValidateRequestDataAsync(request));
+            AssertRejects(ParamName.EFTTransactionId, () => Validation.ValidateRequestData(request));
             request.OriginalIds.EFTTransactionId = "E1";
-            Validation.ValidateRequestDataAsync(request);
+            Validation.ValidateRequestData(request);
         }
 
         [Fact]
         public void RefundNeedsOnlyAmount()
         {
             var request = new RefundRequest();
-            AssertRejects(ParamName.Amount, () => Validation.ValidateRequestDataAsync(request));
+            AssertRejects(ParamName.Amount, () => Validation.ValidateRequestData(request));
             request.AmountBreakdown = Eur(500);
-            Validation.ValidateRequestDataAsync(request);
+            Validation.ValidateRequestData(request);
         }
 
         [Theory]
